@@ -1,0 +1,242 @@
+using UnityEngine;
+using System.Collections;
+using System.Xml;
+using UnityEngine.UI;
+
+/// <summary>
+/// Fetches the ad configuration once when this object starts, stores each value in PlayerPrefs
+/// under the XML element's name, and the On* handlers read the values back from there.
+/// </summary>
+public class XmlAds : MonoBehaviour
+{
+    public static XmlAds myInstance;
+
+    /// <summary>
+    /// Looked up lazily in the open scenes; stays null if no XmlAds exists there.
+    /// </summary>
+    public static XmlAds Instance
+    {
+        get
+        {
+            if (myInstance == null)
+            {
+                myInstance = FindObjectOfType(typeof(XmlAds)) as XmlAds;
+            }
+            return myInstance;
+        }
+    }
+
+    /// <summary>
+    /// Unity runs an IEnumerator Start as a coroutine, so yielding the WWW suspends it until the
+    /// download ends.
+    /// </summary>
+    IEnumerator Start()
+    {
+        string url = "https://config.example/AdsData.xml";
+        WWW www = new WWW(url);
+        yield return www;
+        // On a failed download nothing is written, and values saved by an earlier successful run
+        // stay in PlayerPrefs.
+        if (www.error == null)
+        {
+
+            Debug.Log("Loaded following XML " + www.data);
+
+            //load using XmlDocument 
+
+            XmlDocument xmlDoc = new XmlDocument(); // xmlDoc is the new xml document.
+
+            // Malformed XML throws here, which ends the coroutine before any key is stored.
+            xmlDoc.LoadXml(www.text);
+
+            Debug.Log(www.text);              
+
+            ProcessAdIDS(xmlDoc.SelectNodes("rss/AdsData/AdIDS"));
+
+            ProcessAdDetail(xmlDoc.SelectNodes("rss/AdsData/AdDetail"));
+
+        }
+        else
+        {
+            Debug.Log("ERROR: " + www.error);
+        }
+    }
+
+    void ProcessAdIDS(XmlNodeList nodes)
+    {
+
+        // Every matching node writes the same keys, so the last node wins; an empty list writes
+        // nothing.
+        foreach (XmlNode node in nodes)
+        {
+
+            // All values are read before any is stored. A missing child makes SelectSingleNode
+            // return null and InnerText throw, so that node stores no keys while earlier nodes
+            // keep theirs.
+            string Admob = node.SelectSingleNode("AdmobBanner").InnerText;
+            string AdmobInterstitial = node.SelectSingleNode("AdmobInterstitial").InnerText;
+            string Analytics = node.SelectSingleNode("Analytics").InnerText;
+            string Heyzap = node.SelectSingleNode("Heyzap").InnerText;
+            string Unity = node.SelectSingleNode("Unity").InnerText;
+            string Chartboost_AppID = node.SelectSingleNode("CBAPPKey").InnerText;
+            string Chartboost_AppSign = node.SelectSingleNode("CBAPIKey").InnerText;
+
+            PlayerPrefs.SetString("AdmobBanner", Admob);
+            PlayerPrefs.SetString("AdmobInterstitial", AdmobInterstitial);
+            PlayerPrefs.SetString("Analytics", Analytics);
+            PlayerPrefs.SetString("Heyzap", Heyzap);
+            PlayerPrefs.SetString("Unity", Unity);
+            PlayerPrefs.SetString("CBAPPKey", Chartboost_AppID);
+            PlayerPrefs.SetString("CBAPIKey", Chartboost_AppSign);
+
+
+            Debug.Log("Admob = " + Admob);
+            Debug.Log("AdmobInterstitial =" + AdmobInterstitial);
+            Debug.Log("Analytics =" + Analytics);
+            Debug.Log("Heyzap = " + Heyzap);
+            Debug.Log("Unity =" + Unity);
+            Debug.Log("CBAPPKey = " + Chartboost_AppID);
+            // Only the app key's value is logged, not the API key's.
+            Debug.Log("CBAPIKey loaded");
+           
+        }
+    }
+
+    void ProcessAdDetail(XmlNodeList nodes)
+    {
+
+        foreach (XmlNode node in nodes)
+        {
+
+            string Play = node.SelectSingleNode("Banner").InnerText;
+            string Pause = node.SelectSingleNode("OnPlay").InnerText;
+            string Exit = node.SelectSingleNode("OnExit").InnerText;
+            string Replay = node.SelectSingleNode("Replay").InnerText;
+            string Next = node.SelectSingleNode("Next").InnerText;
+            string Home = node.SelectSingleNode("Home").InnerText;
+            string Menu_2 = node.SelectSingleNode("OnPause").InnerText;
+
+            PlayerPrefs.SetString("Banner", Play);
+            PlayerPrefs.SetString("OnPlay", Pause);
+            PlayerPrefs.SetString("OnExit", Exit);
+            PlayerPrefs.SetString("Replay", Replay);
+            PlayerPrefs.SetString("Next", Next);
+            PlayerPrefs.SetString("Home", Home);
+            PlayerPrefs.SetString("OnPause", Menu_2);
+
+
+            Debug.Log("Banner = " + Play);
+            Debug.Log("OnPlay =" + Pause);
+            Debug.Log("OnExit =" + Exit);
+            Debug.Log("Replay = " + Replay);
+            Debug.Log("Next =" + Next);
+            Debug.Log("Home =" + Home);
+
+        }
+    }
+
+    /// <summary>
+    /// Requires a numeric string under "OnPlay", because int.Parse throws on an absent or
+    /// non-numeric value.
+    /// </summary>
+    public void OnPlay()
+    {
+        //ONPlay 
+        int ONPlay = int.Parse(PlayerPrefs.GetString("OnPlay"));
+        switch (ONPlay)
+        {
+            case 1:
+                break;
+            case 2:
+                break;
+            case 3:
+                break;
+            case 4:
+                break;
+        }
+    }
+
+    public void OnExit()
+    {
+        int ONExit = int.Parse(PlayerPrefs.GetString("OnExit"));
+        switch (ONExit)
+        {
+            case 1:
+                break;
+            case 2:
+                break;
+            case 3:
+                break;
+            case 4:
+                break;
+        }
+    }
+
+    public void OnReplay()
+    {
+        //Replay 
+        int ONPlay = int.Parse(PlayerPrefs.GetString("Replay"));
+        switch (ONPlay)
+        {
+            case 1:
+                break;
+            case 2:
+                break;
+            case 3:
+                break;
+            case 4:
+                break;
+        }
+    }
+
+    public void OnNext()
+    {
+        //Next 
+        int ONPlay = int.Parse(PlayerPrefs.GetString("Next"));
+        switch (ONPlay)
+        {
+            case 1:
+                break;
+            case 2:
+                break;
+            case 3:
+                break;
+            case 4:
+                break;
+        }
+    }
+
+    public void OnHome()
+    {
+        //Home 
+        int ONPlay = int.Parse(PlayerPrefs.GetString("Home"));
+        switch (ONPlay)
+        {
+            case 1:
+                break;
+            case 2:
+                break;
+            case 3:
+                break;
+            case 4:
+                break;
+        }
+    }
+
+    public void OnPause()
+    {
+        //Pause 
+        int ONPlay = int.Parse(PlayerPrefs.GetString("OnPause"));
+        switch (ONPlay)
+        {
+            case 1:
+                break;
+            case 2:
+                break;
+            case 3:
+                break;
+            case 4:
+                break;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Logs the object's world position once, at start.
+/// </summary>
+public class checkObjectposition : MonoBehaviour
+{
+	public checkObjectposition()
+	{
+	}
+
+	private void Start()
+	{
+		Debug.Log(base.transform.position);
+	}
+
+	private void Update()
+	{
+	}
+}

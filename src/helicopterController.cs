@@ -1,0 +1,55 @@
+using System;
+using UnityEngine;
+
+public class helicopterController : MonoBehaviour
+{
+	private Transform player;
+
+	private Vector3 target;
+
+	public GameObject missile;
+
+	public Transform SpawnerMissile;
+
+	private float Pos;
+
+	private bool isfired;
+
+	private float speed = 1f;
+
+	public helicopterController()
+	{
+	}
+
+	private void Start()
+	{
+		this.player = GameObject.FindGameObjectWithTag("Player").transform;
+		// The target starts at the current position, so the helicopter holds still until T picks a
+		// new z.
+		this.target = new Vector3(base.transform.localPosition.x, base.transform.localPosition.y, base.transform.localPosition.z);
+	}
+
+	private void Update()
+	{
+		// Moves up to 1 unit per frame. The step is not scaled by deltaTime.
+		base.transform.localPosition = Vector3.MoveTowards(base.transform.localPosition, this.target, this.speed);
+		if (Input.GetKeyDown(KeyCode.T))
+		{
+			this.Pos = (float)UnityEngine.Random.Range(20, 25);
+			UnityEngine.Debug.Log(this.Pos);
+			this.target = new Vector3(base.transform.localPosition.x, base.transform.localPosition.y, this.Pos);
+		}
+		// MoveTowards lands exactly on the target, so the equality check can match. isfired allows
+		// only one missile.
+		if (base.transform.localPosition.z == this.Pos && !this.isfired)
+		{
+			UnityEngine.Debug.Log("helicopter ready to fire");
+			this.isfired = true;
+			if (this.isfired)
+			{
+				Vector3 pos = this.SpawnerMissile.transform.position;
+				UnityEngine.Object.Instantiate(this.missile, pos, Quaternion.identity);
+			}
+		}
+	}
+}

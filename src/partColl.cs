@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class partColl : MonoBehaviour
+{
+	public partColl()
+	{
+	}
+
+	/// <summary>
+	/// Unity calls this for particle collisions. It logs only hits on objects tagged Enemy.
+	/// </summary>
+	private void OnParticleCollision(GameObject other)
+	{
+		if (other.tag == "Enemy")
+		{
+			UnityEngine.Debug.Log("Collision!");
+		}
+	}
+}
