@@ -27,12 +27,16 @@ public class XmlAds : MonoBehaviour
     }
 
     /// <summary>
+    /// Where the ad configuration is fetched from; a run may point it at another server.
+    /// </summary>
+    public string url = "https://config.example/AdsData.xml";
+
+    /// <summary>
     /// Unity runs an IEnumerator Start as a coroutine, so yielding the WWW suspends it until the
     /// download ends.
     /// </summary>
     IEnumerator Start()
     {
-        string url = "https://config.example/AdsData.xml";
         WWW www = new WWW(url);
         yield return www;
         // On a failed download nothing is written, and values saved by an earlier successful run
