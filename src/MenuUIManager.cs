@@ -1371,6 +1371,7 @@ public class MenuUIManager : MonoBehaviour {
         {
             MissilesScreenPack.SetActive(true);
         }
+        isHealth = isSheild = isBullets = isMissiles = false;
 		
 		GameObject.Find("ClickSound").GetComponent<AudioSource>().Play();
 	}
