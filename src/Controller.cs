@@ -98,6 +98,7 @@ public class Controller : MonoBehaviour
     {
         // Random.Range(1, 2) with ints always returns 1.
         StartCoroutine("WaitBeforeFire", Random.Range(1, 2));
+        Shoot.Instance.FireGun();
     }
 
     void emitFalse()

@@ -45,6 +45,16 @@ public static class Run
         Assert.Equal(1, Application.loadedLevel);
     }
 
+    /// <summary>Runs frames until the condition holds, failing after the given seconds.</summary>
+    public static void Until(Func<bool> condition, float seconds)
+    {
+        for (int frame = 0; !condition(); frame++)
+        {
+            Assert.True(frame < seconds / Engine.FrameTime, "not within " + seconds + " s");
+            Do("frames 1");
+        }
+    }
+
     public static GameObject Obj(string name) { return Commands.Find(name); }
 
     public static bool Active(string name) { return Obj(name).activeInHierarchy; }
