@@ -34,7 +34,7 @@ public class GenerateTowerEnemy : MonoBehaviour {
 		
 		if (counter < EnemiesLimit + 1) {
 			counter = counter + 1;
-			int index = Random.Range (0,AvailablePositions.Length-1);
+			int index = Random.Range (0,AvailablePositions.Length);
 			Vector3 pos = AvailablePositions [index].position;
 
 			Debug.Log (pos);

@@ -436,7 +436,6 @@ public class UiController : MonoBehaviour
 		}
 		Analytics.Instance.LogScreen ("Game_Resumed");
 		Time.timeScale = 1;
-		AS_camera.SetActive (true);
 		RadarCam.SetActive(true);
 		PauseScreen.SetActive (false);
 		InGameUi.SetActive (true);

@@ -378,6 +378,7 @@ public class PlayTests
         Assert.Equal(0f, Time.timeScale);
         Do("click UiController.On_Resume", "key A");
         Assert.True(Logged("AirStrike"));
+        Assert.False(Active("AS_camera"));
 
         Do("click UiController.Replay");
         Assert.True(Active("InstructionScreen"));
