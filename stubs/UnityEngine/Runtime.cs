@@ -69,7 +69,7 @@ namespace UnityEngine
     {
         static readonly SortedDictionary<string, object> values = new SortedDictionary<string, object>(StringComparer.Ordinal);
 
-        public static string Path
+        static string Path
         {
             get { return Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "PlayerPrefs.txt"; }
         }
