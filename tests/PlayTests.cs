@@ -12,8 +12,6 @@ public class PlayTests
 
     static ScoreManager Score { get { return Get<ScoreManager>(); } }
 
-    static string Hud(string name) { return Text(name); }
-
     [Fact]
     public void P1_BriefingShowsTheLevelAndFreezesTime()
     {
@@ -158,7 +156,7 @@ public class PlayTests
         Assert.Equal(new[] { 1, 1, 10 }, new[] { Score.Enemycounter, Score.EnemyWaveCount, Score.Score });
         Assert.Equal(10, PlayerPrefs.GetInt("Coins_On_Enemy_Kill"));
         Assert.Equal(0.25f, PlayerPrefs.GetFloat("XP"));
-        Assert.Equal(new[] { "10", "1", "3" }, new[] { "scoreText", "Enemytext", "TotalEnemies" }.Select(Hud));
+        Assert.Equal(new[] { "10", "1", "3" }, new[] { "scoreText", "Enemytext", "TotalEnemies" }.Select(Text));
     }
 
     [Fact]
@@ -346,7 +344,7 @@ public class PlayTests
         for (int shot = 0; shot < 9; shot++) Do("shoot Tower(Clone)");
         Assert.Equal("1", Text("clipText"));
         Do("shoot Tower(Clone)");
-        Assert.Equal(new[] { "10", "90" }, new[] { "clipText", "totalAmotext" }.Select(Hud));
+        Assert.Equal(new[] { "10", "90" }, new[] { "clipText", "totalAmotext" }.Select(Text));
     }
 
     [Fact]
