@@ -67,14 +67,6 @@ public static class Build
         return go;
     }
 
-    /// <summary>A copy of a prefab under another name, itself a prefab.</summary>
-    public static GameObject Variant(GameObject prefab, string name)
-    {
-        var copy = (GameObject)UnityEngine.Object.Instantiate(prefab);
-        copy.name = name;
-        return Prefab(copy);
-    }
-
     public static Transform[] Points(string name, GameObject parent, params Vector3[] at)
     {
         GameObject group = Make(name, parent);

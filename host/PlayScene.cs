@@ -130,18 +130,6 @@ public static class PlayScene
         GameObject scout = Make("Scout", new Vector3(25f, 0f, 85f));
         Add<NavMeshAgent>(scout).speed = 10f;
         Add<MoveToWards>(scout).target_Points = patrolTargets;
-        var patrols = Add<EnemyGenerator>(Make("EnemyGenerator"));
-        patrols.EnemyPatrol = Variant(patrol, "OldPatrol");
-        patrols.AvailablePoint = patrolSpots;
-        var towers = Add<GenerateTowerEnemy>(Make("GenerateTowerEnemy"));
-        towers.EnemyTower = Variant(tower, "OldTower");
-        towers.AvailablePositions = Points("OldTowerPositions", null, new Vector3(-45f, 0f, 70f), new Vector3(45f, 0f, 70f), new Vector3(0f, 0f, 100f));
-        var parachutes = Add<GenerateParachuteEnemy>(Make("GenerateParachuteEnemy"));
-        parachutes.EnemyParachute = Variant(parachutist, "OldParachutist");
-        parachutes.AvailablePoint = parachuteSpots;
-        var vehicles = Add<GenerateVehicleEnemy>(Make("GenerateVehicleEnemy"));
-        vehicles.EnemyVehicle = Variant(vehicle, "OldVehicle");
-        vehicles.InstantiatePoint = vehicleSpots;
     }
 
     /// <summary>15 levels: a mix of enemy kinds, each count a multiple of the waves.</summary>

@@ -474,21 +474,4 @@ public class PlayTests
         Until(() => soldier.GetComponent<Animator>().GetInteger("AnimIndex") == 3, 2.1f);
         Until(() => Vector3.Distance(Obj("Scout").transform.position, Obj("Scout").GetComponent<MoveToWards>().Target.position) == 0f, 8f);
     }
-
-    [Fact]
-    public void P18_OldGeneratorsKeepOneEnemyUntilTheLevelsQuantityIsSpent()
-    {
-        Play(4);
-        Assert.Equal(new[] { 1, 1, 1, 0 }, new[] { "OldPatrol(Clone)", "OldTower(Clone)", "OldVehicle(Clone)", "OldParachutist(Clone)" }.Select(Count));
-        Do("key T", "shoot OldPatrol(Clone)", "frames 1");
-        Assert.Equal(1, Count("OldPatrol(Clone)"));
-        Do("shoot OldPatrol(Clone)", "frames 1");
-        Assert.Equal(0, Count("OldPatrol(Clone)"));
-        Do("shoot OldTower(Clone)", "wait 0.9");
-        Assert.Equal(0, Count("OldTower(Clone)"));
-        Do("wait 0.2");
-        Assert.Equal(1, Count("OldTower(Clone)"));
-        Do("shoot #" + Obj("OldVehicle(Clone)").GetComponent<vehicleController>().Commando.GetInstanceID(), "wait 4.1");
-        Assert.Equal(1, Count("OldVehicle(Clone)"));
-    }
 }
