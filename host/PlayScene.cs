@@ -5,7 +5,8 @@ using static Build;
 
 /// <summary>
 /// The SniperWarfare scene: the level table, the game and HUD controllers, the prefabs of the player,
-/// each enemy kind, bullets and the missile, and every other play script where its code expects it.
+/// each enemy kind, bullets and the missile, and every other play script where its code expects it,
+/// but the older generators, which repeat GameController's waves.
 /// </summary>
 public static class PlayScene
 {
