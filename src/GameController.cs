@@ -254,12 +254,12 @@ public class GameController : MonoBehaviour {
 	}
 
 	int get_tower_Enemies_per_Wave (int index ){
-		return towerEnemy_perWave = get_Enemy_tower_Limit (array_index) / get_wave_Amount (array_index);
+		return towerEnemy_perWave = (get_Enemy_tower_Limit (array_index) + get_wave_Amount (array_index) - 1) / get_wave_Amount (array_index);
 	}
 	void Generate_Tower_Enemy ()
 	{	
 		if (CounterForTowerEnemy < get_Enemy_tower_Limit (array_index)) {
-			for (int i = 0; i < get_tower_Enemies_per_Wave (array_index); i++) {
+			for (int i = 0; i < get_tower_Enemies_per_Wave (array_index) && CounterForTowerEnemy < towerEnemyLimit; i++) {
 				CounterForTowerEnemy++;
 				get_free_Pos_for_tower ();
 				Debug.Log (" ran is :" + pos);
@@ -274,13 +274,13 @@ public class GameController : MonoBehaviour {
 	}
 
 	int get_patrol_Enemies_per_Wave (int index ){
-		return patrolEnemy_perWave = get_Enemy_patrol_Limit (array_index) / get_wave_Amount (array_index);
+		return patrolEnemy_perWave = (get_Enemy_patrol_Limit (array_index) + get_wave_Amount (array_index) - 1) / get_wave_Amount (array_index);
 	}
 
 	void Generate_Patrol_Enemy ()
 	{	
 		if (CounterForpatrolEnemy < get_Enemy_patrol_Limit (array_index)) {
-			for (int i = 0; i < get_patrol_Enemies_per_Wave (array_index); i++) {
+			for (int i = 0; i < get_patrol_Enemies_per_Wave (array_index) && CounterForpatrolEnemy < patrolEnemyLimit; i++) {
 				CounterForpatrolEnemy++;
 				int ran = Random.Range (0, AvailablePositionsForPatrol.Length);
 				Vector3 pos = AvailablePositionsForPatrol [ran].position;
@@ -293,12 +293,12 @@ public class GameController : MonoBehaviour {
 	}
 
 	int get_parachute_Enemies_per_Wave (int index ){
-		return parachuteEnemy_perWave = get_Enemy_parachute_Limit (array_index) / get_wave_Amount (array_index);
+		return parachuteEnemy_perWave = (get_Enemy_parachute_Limit (array_index) + get_wave_Amount (array_index) - 1) / get_wave_Amount (array_index);
 	}
 	void Generate_Parachute_Enemy ()
 	{	
 		if (CounterForparachuteEnemy < get_Enemy_parachute_Limit (array_index)) {
-			for (int i = 0; i < get_parachute_Enemies_per_Wave (array_index); i++) {
+			for (int i = 0; i < get_parachute_Enemies_per_Wave (array_index) && CounterForparachuteEnemy < parachuteEnemyLimit; i++) {
 				CounterForparachuteEnemy++;
 				int ran = Random.Range (0, AvailablePositionsForParachute.Length);
 				Vector3 pos = AvailablePositionsForParachute [ran].position;
@@ -312,12 +312,12 @@ public class GameController : MonoBehaviour {
 	}
 
 	int get_vehicle_Enemies_per_Wave (int index ){
-		return vehicleEnemy_perWave = get_Enemy_vehicle_Limit (array_index) / get_wave_Amount (array_index);
+		return vehicleEnemy_perWave = (get_Enemy_vehicle_Limit (array_index) + get_wave_Amount (array_index) - 1) / get_wave_Amount (array_index);
 	}
 	void Generate_Vehicle_Enemy ()
 	{
 		if (CounterForvehicleEnemy < get_Enemy_vehicle_Limit (array_index)) {
-			for (int i = 0; i < get_vehicle_Enemies_per_Wave (array_index); i++) {
+			for (int i = 0; i < get_vehicle_Enemies_per_Wave (array_index) && CounterForvehicleEnemy < vehicleEnemyLimit; i++) {
 				CounterForvehicleEnemy++;
 				int ran = Random.Range (0, AvailablePositionsForVehicle.Length);
 				Vector3 pos = AvailablePositionsForVehicle [ran].position;

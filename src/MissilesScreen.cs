@@ -8,7 +8,7 @@ public class MissilesScreen : MonoBehaviour {
 		right,
 		left
 	};
-	private float minSwipeDist;				//dist mínima para ser considerada como um deslize
+	private float minSwipeDist = 2.0f;			//dist mínima para ser considerada como um deslize
 	private float startTime;
 	private float comfortZone = 450.0f;		//quão longe do eixo Y você pode deslizar
 	private float maxSwipeTime = 1.0f;		//tempo máximo para o deslize ser considerado como tal

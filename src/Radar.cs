@@ -35,8 +35,8 @@ public class Radar : MonoBehaviour
 			Rect radarArea = new Rect (RadarSize - 85f, 100f, RadarSize, RadarSize);
 			GUI.DrawTexture (radarArea, radarBG);
 		
-			// With RadarSize 150 the background sits at (65, 100) and this center at (90, 200).
-			mapCenter = new Vector2(15f+ RadarSize/2, 50 +RadarSize );
+			// The center of the background: with RadarSize 150 it sits at (65, 100), centered at (140, 175).
+			mapCenter = new Vector2(radarArea.x + RadarSize/2, radarArea.y + RadarSize/2);
 			foreach  (RComp c in RadaObjects)
 			{
 				GameObject[] array = GameObject.FindGameObjectsWithTag (c.TagName);

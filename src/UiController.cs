@@ -387,9 +387,9 @@ public class UiController : MonoBehaviour
 
 	public void HealthReduceBySimpleBullet()
 	{
-		// Each hit removes 0.03 of fill, while the value drops by OffsetHealthReduce. With the
-		// default of 5, twenty hits take the value from 100 to 0.
-		PlayerHealthBar.GetComponent<Image> ().fillAmount -= 0.03f; 
+		// Each hit removes OffsetHealthReduce from the value and the same share of 100 from the fill.
+		// With the default of 5, twenty hits take both to empty.
+		PlayerHealthBar.GetComponent<Image> ().fillAmount -= OffsetHealthReduce / 100f; 
 
 		PlayerhealthValue = PlayerhealthValue - OffsetHealthReduce;
 		ishit = true;
@@ -444,7 +444,7 @@ public class UiController : MonoBehaviour
 
 	public void HealthReduceByAvgBullet()
 	{
-		PlayerHealthBar.GetComponent<Image> ().fillAmount -= 0.03f; 
+		PlayerHealthBar.GetComponent<Image> ().fillAmount -= OffsetHealthReduce / 100f; 
 
 		PlayerhealthValue = PlayerhealthValue - OffsetHealthReduce;
 		print(PlayerhealthValue);
@@ -484,8 +484,9 @@ public class UiController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// When the clip is empty and reserve remains, the clip is refilled with cliplimit from the
-	/// reserve. For example, reserve 30 and cliplimit 10 give clip 10 and reserve 20.
+	/// When the clip is empty and reserve remains, the clip is refilled with up to cliplimit from the
+	/// reserve. For example, reserve 30 and cliplimit 10 give clip 10 and reserve 20; reserve 5 gives
+	/// clip 5 and reserve 0.
 	/// </summary>
 	void updateAmoValue ()
 	{
@@ -495,8 +496,8 @@ public class UiController : MonoBehaviour
 			if (PlayerPrefs.GetInt ("ClipAmount") == 0)
 
 			{
-				PlayerPrefs.SetInt ("ClipAmount", cliplimit);
-				PlayerPrefs.SetInt ("TotalAmo", PlayerPrefs.GetInt ("TotalAmo") - cliplimit);
+				PlayerPrefs.SetInt ("ClipAmount", Mathf.Min (cliplimit, clip));
+				PlayerPrefs.SetInt ("TotalAmo", PlayerPrefs.GetInt ("TotalAmo") - Mathf.Min (cliplimit, clip));
 			}
 		}
 	}

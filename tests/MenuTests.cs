@@ -239,6 +239,19 @@ public class MenuTests
     }
 
     [Fact]
+    public void M9_ATapThatJittersAPixelTurnsNoPage()
+    {
+        Do("click MenuUIManager.showStoreScreen", "click MenuUIManager.ShowMissilesScreen");
+        Input.SetTouch(TouchPhase.Began, 301f, 300f);
+        Engine.Frame();
+        Input.SetTouch(TouchPhase.Ended, 300f, 300f);
+        Engine.Frame();
+        Do("wait 0.5");
+        Assert.Equal(1, Get<MissilesScreen>().ObjectIndex);
+        Assert.Equal(0f, Obj("MissilePages").transform.localPosition.x);
+    }
+
+    [Fact]
     public void M9_OkStoreReturnsToThePackScreenOfTheLatestShortfall()
     {
         PlayerPrefs.SetInt("Coins", 0);

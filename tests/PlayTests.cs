@@ -53,6 +53,20 @@ public class PlayTests
     }
 
     [Fact]
+    public void P2_CountsTheWavesDoNotDivideAreEachSentOnceAndFinishTheMission()
+    {
+        Play(3);
+        GameData.Instance.Enemy_patrol[2] = 3;
+        GameData.Instance.Enemy_Tower[2] = 1;
+        Do("key T");
+        Assert.Equal(new[] { 2, 1, 1 }, new[] { "Patrol(Clone)", "Parachutist(Clone)", "Tower(Clone)" }.Select(Count));
+        int kills = 0;
+        for (GameObject enemy; (enemy = GameObject.FindGameObjectWithTag("Enemy")) != null; kills++) Do("shoot #" + enemy.GetInstanceID());
+        Assert.Equal(6, kills);
+        Assert.Equal("Completed", PlayerPrefs.GetString("Mission3"));
+    }
+
+    [Fact]
     public void P3_PatrolWalksToAFreePointStopsAndFires()
     {
         Play(1);
@@ -216,13 +230,13 @@ public class PlayTests
         Play(1);
         Do("key T", "hit Player(Clone) SimpleBullet");
         Assert.Equal("95%", Text("PlayerhealthText"));
-        Assert.Equal(0.97f, Obj("PlayerHealthBar").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
+        Assert.Equal(0.95f, Obj("PlayerHealthBar").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
         Assert.True(Active("BloodEffect"));
         Do("wait 0.9");
         Assert.False(Active("BloodEffect"));
         Do("hit Player(Clone) AverageBullet", "hit Player(Clone) Missile");
         Assert.Equal("90%", Text("PlayerhealthText"));
-        Assert.Equal(0.94f, Obj("PlayerHealthBar").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
+        Assert.Equal(0.9f, Obj("PlayerHealthBar").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
     }
 
     static void HitPlayer(int times)
@@ -237,6 +251,7 @@ public class PlayTests
         Do("key T", "shoot Patrol(Clone)");
         HitPlayer(20);
         Assert.Equal("0%", Text("PlayerhealthText"));
+        Assert.Equal(0f, Obj("PlayerHealthBar").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
         Do("wait 1.9");
         Assert.False(Active("GameOverScreen"));
         Do("wait 0.2");
@@ -345,6 +360,10 @@ public class PlayTests
         Assert.Equal("1", Text("clipText"));
         Do("shoot Tower(Clone)");
         Assert.Equal(new[] { "10", "90" }, new[] { "clipText", "totalAmotext" }.Select(Text));
+        PlayerPrefs.SetInt("TotalAmo", 5);
+        PlayerPrefs.SetInt("ClipAmount", 1);
+        Do("shoot Tower(Clone)");
+        Assert.Equal(new[] { "5", "0" }, new[] { "clipText", "totalAmotext" }.Select(Text));
     }
 
     [Fact]
@@ -402,6 +421,9 @@ public class PlayTests
         Do("frames 1");
         string[] turned = Engine.Drawn.Where(d => d.Key == Obj("RadarCam")).Select(d => d.Value).ToArray();
         Assert.NotEqual(drawn[1], turned[1]);
+        Player.transform.position = GameObject.FindGameObjectsWithTag("Enemy")[0].transform.position;
+        Do("frames 1");
+        Assert.Contains("EnemyBlip at (140, 175, 2, 2)", Engine.Drawn.Where(d => d.Key == Obj("RadarCam")).Select(d => d.Value));
     }
 
     [Fact]

@@ -155,6 +155,8 @@ namespace UnityEngine
         public static float Cos(float f) { return (float)Math.Cos(f); }
 
         public static float Sin(float f) { return (float)Math.Sin(f); }
+
+        public static int Min(int a, int b) { return Math.Min(a, b); }
     }
 
     public static class Random

@@ -5,7 +5,10 @@ namespace UnityEngine.UI
     public class Image : Behaviour
     {
         public Sprite sprite;
-        public float fillAmount = 1f;
+        float fill = 1f;
+
+        /// <summary>Kept between 0 and 1, as the engine does.</summary>
+        public float fillAmount { get { return fill; } set { fill = System.Math.Max(0f, System.Math.Min(1f, value)); } }
     }
 
     public class Text : Behaviour
