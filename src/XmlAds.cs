@@ -140,13 +140,13 @@ public class XmlAds : MonoBehaviour
     }
 
     /// <summary>
-    /// Requires a numeric string under "OnPlay", because int.Parse throws on an absent or
-    /// non-numeric value.
+    /// An absent or non-numeric value under "OnPlay" (no configuration downloaded yet) reads as 0,
+    /// which matches no placement.
     /// </summary>
     public void OnPlay()
     {
         //ONPlay 
-        int ONPlay = int.Parse(PlayerPrefs.GetString("OnPlay"));
+        int.TryParse(PlayerPrefs.GetString("OnPlay"), out int ONPlay);
         switch (ONPlay)
         {
             case 1:
@@ -162,7 +162,7 @@ public class XmlAds : MonoBehaviour
 
     public void OnExit()
     {
-        int ONExit = int.Parse(PlayerPrefs.GetString("OnExit"));
+        int.TryParse(PlayerPrefs.GetString("OnExit"), out int ONExit);
         switch (ONExit)
         {
             case 1:
@@ -179,7 +179,7 @@ public class XmlAds : MonoBehaviour
     public void OnReplay()
     {
         //Replay 
-        int ONPlay = int.Parse(PlayerPrefs.GetString("Replay"));
+        int.TryParse(PlayerPrefs.GetString("Replay"), out int ONPlay);
         switch (ONPlay)
         {
             case 1:
@@ -196,7 +196,7 @@ public class XmlAds : MonoBehaviour
     public void OnNext()
     {
         //Next 
-        int ONPlay = int.Parse(PlayerPrefs.GetString("Next"));
+        int.TryParse(PlayerPrefs.GetString("Next"), out int ONPlay);
         switch (ONPlay)
         {
             case 1:
@@ -213,7 +213,7 @@ public class XmlAds : MonoBehaviour
     public void OnHome()
     {
         //Home 
-        int ONPlay = int.Parse(PlayerPrefs.GetString("Home"));
+        int.TryParse(PlayerPrefs.GetString("Home"), out int ONPlay);
         switch (ONPlay)
         {
             case 1:
@@ -230,7 +230,7 @@ public class XmlAds : MonoBehaviour
     public void OnPause()
     {
         //Pause 
-        int ONPlay = int.Parse(PlayerPrefs.GetString("OnPause"));
+        int.TryParse(PlayerPrefs.GetString("OnPause"), out int ONPlay);
         switch (ONPlay)
         {
             case 1:

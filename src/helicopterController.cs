@@ -11,7 +11,8 @@ public class helicopterController : MonoBehaviour
 
 	public Transform SpawnerMissile;
 
-	private float Pos;
+	// No z is picked until T, and NaN equals no position, so nothing fires before then.
+	private float Pos = float.NaN;
 
 	private bool isfired;
 

@@ -313,7 +313,6 @@ public class MenuTests
     [Fact]
     public void M13_AdConfigurationIsStoredAndKeptWhenADownloadFails()
     {
-        Assert.Contains("errors: FormatException", Commands.Run("click XmlAds.OnPlay"));
         using (var server = new HttpListener())
         {
             int port = 18000 + System.Environment.ProcessId % 1000;
