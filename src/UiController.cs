@@ -183,10 +183,11 @@ public class UiController : MonoBehaviour
 		LevelFinishedScreen.SetActive (false);
 		splash.SetActive (true);
 		// Reloads the current scene. levelindex is static, so the increment below survives the
-		// reload.
+		// reload; after the last level of GameData's table, that level is played again.
 		Application.LoadLevel (Application.loadedLevel);
 		InGameUi.SetActive(false);
-		MenuUIManager.levelindex++;
+		if (MenuUIManager.levelindex < GameData.Instance.Waves.Length)
+			MenuUIManager.levelindex++;
 		Analytics.Instance.LogScreen ("Level_Playing =" + MenuUIManager.levelindex);
 		GoogleMobileAdsImplement.Instance.ShowInterstitial ();
 		GameObject.Find ("ClickSound").GetComponent<AudioSource> ().Play ();

@@ -409,6 +409,15 @@ public class PlayTests
     }
 
     [Fact]
+    public void P15_NextAfterTheLastLevelPlaysItAgain()
+    {
+        Play(15);
+        Do("click UiController.FS_Next", "key T");
+        Assert.Equal(15, MenuUIManager.levelindex);
+        Assert.Equal("15", Text("MissionindexText"));
+    }
+
+    [Fact]
     public void P16_RadarDrawsABlipForEachEnemyInRangeTurnedWithThePlayer()
     {
         Play(11);
