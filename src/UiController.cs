@@ -497,8 +497,9 @@ public class UiController : MonoBehaviour
 			if (PlayerPrefs.GetInt ("ClipAmount") == 0)
 
 			{
-				PlayerPrefs.SetInt ("ClipAmount", Mathf.Min (cliplimit, clip));
-				PlayerPrefs.SetInt ("TotalAmo", PlayerPrefs.GetInt ("TotalAmo") - Mathf.Min (cliplimit, clip));
+				int refill = Mathf.Min (cliplimit, clip);
+				PlayerPrefs.SetInt ("ClipAmount", refill);
+				PlayerPrefs.SetInt ("TotalAmo", PlayerPrefs.GetInt ("TotalAmo") - refill);
 			}
 		}
 	}
