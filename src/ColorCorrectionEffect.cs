@@ -6,10 +6,6 @@ public class ColorCorrectionEffect : ImageEffectBase
 {
 	public Texture textureRamp;
 
-	public ColorCorrectionEffect()
-	{
-	}
-
 	/// <summary>
 	/// Each rendered frame is blitted through the material, with textureRamp bound as _RampTex.
 	/// </summary>

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class checkObjectposition : MonoBehaviour
 {
-	public checkObjectposition()
-	{
-	}
-
 	private void Start()
 	{
 		Debug.Log(base.transform.position);

@@ -50,14 +50,10 @@ public class enemyController : MonoBehaviour
 		{
 			if (myInstance == null)
 			{
-				myInstance = (FindObjectOfType(typeof(enemyController)) as enemyController);
+				myInstance = FindObjectOfType(typeof(enemyController)) as enemyController;
 			}
 			return myInstance;
 		}
-	}
-
-	public enemyController()
-	{
 	}
 
 	private void Awake()
@@ -81,7 +77,7 @@ public class enemyController : MonoBehaviour
 		currentposition = base.transform.position;
 		distance = Vector3.Distance(currentposition, enemy.GetComponent<MoveToWardsPlayer>().Target.position);
 		// shoot never resets, so the firing loop starts only once per enemy.
-		if (distance <= (float)enemy_Min && !shoot)
+		if (distance <= enemy_Min && !shoot)
 		{
 			shoot = true;
 			Debug.Log("FireGun");
@@ -97,7 +93,7 @@ public class enemyController : MonoBehaviour
 
 	private IEnumerator WaitBeforeFireGun(int sec)
 	{
-		yield return new WaitForSeconds((float)sec);
+		yield return new WaitForSeconds(sec);
 		this.ShootBullet();
 		// The integer Range excludes max_FR before 6 is taken off. For example, min 8 and max 12
 		// give 2 to 5 seconds.
@@ -106,7 +102,7 @@ public class enemyController : MonoBehaviour
 
 	private IEnumerator WaitBeforeChangeAnimState(int sec)
 	{
-		yield return new WaitForSeconds((float)sec);
+		yield return new WaitForSeconds(sec);
 		Vector3 pos = this.SpawnerBullet.transform.position;
 		Rigidbody instantiatedBullet = UnityEngine.Object.Instantiate(this.Bullet, pos, base.transform.rotation) as Rigidbody;
 		instantiatedBullet.velocity = base.transform.TransformDirection(new Vector3(0f, 0f, this.speed));

@@ -18,10 +18,6 @@ public class helicopterController : MonoBehaviour
 
 	private float speed = 1f;
 
-	public helicopterController()
-	{
-	}
-
 	private void Start()
 	{
 		this.player = GameObject.FindGameObjectWithTag("Player").transform;
@@ -36,7 +32,7 @@ public class helicopterController : MonoBehaviour
 		base.transform.localPosition = Vector3.MoveTowards(base.transform.localPosition, this.target, this.speed);
 		if (Input.GetKeyDown(KeyCode.T))
 		{
-			this.Pos = (float)UnityEngine.Random.Range(20, 25);
+			this.Pos = UnityEngine.Random.Range(20, 25);
 			UnityEngine.Debug.Log(this.Pos);
 			this.target = new Vector3(base.transform.localPosition.x, base.transform.localPosition.y, this.Pos);
 		}

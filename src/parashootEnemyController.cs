@@ -20,10 +20,6 @@ public class parashootEnemyController : MonoBehaviour
 
 	private bool isgrounded;
 
-	public parashootEnemyController()
-	{
-	}
-
 	private void Start()
 	{
 		this.parashootEnemy = base.gameObject;

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class partColl : MonoBehaviour
 {
-	public partColl()
-	{
-	}
-
 	/// <summary>
 	/// Unity calls this for particle collisions. It logs only hits on objects tagged Enemy.
 	/// </summary>

@@ -23,10 +23,6 @@ public class vehicleController : MonoBehaviour
 
 	private bool isStopped;
 
-	public vehicleController()
-	{
-	}
-
 	private void Start()
 	{
 		// The integer Range excludes its upper bound, so the index stays valid. An empty array
