@@ -109,9 +109,7 @@ public class Controller : MonoBehaviour
     public void FireBullet()
     {
         enemy.GetComponent<Animator>().SetInteger("AnimIndex", 2);
-        Vector3 tempPointerPosition = SpawnBullet.transform.position;
-
-        Rigidbody obj = Instantiate(Bullet, tempPointerPosition, transform.rotation) as Rigidbody;
+        Rigidbody obj = Instantiate(Bullet, SpawnBullet.transform.position, transform.rotation) as Rigidbody;
         // speed is in units per second along the enemy's facing.
         obj.velocity = transform.TransformDirection(new Vector3(0, 0, speed));
         // Each shot sets AnimIndex 2, and ChangeState sets it to 3 two seconds later.

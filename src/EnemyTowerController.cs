@@ -70,9 +70,7 @@ public class EnemyTowerController : MonoBehaviour
         particle.emit = true;
         Invoke("EmitFalse", 0.1f);
 
-        Vector3 tempPointerPosition = spawnerBullet.transform.position;
-
-        Rigidbody obj = Instantiate(Bullet, tempPointerPosition, transform.rotation) as Rigidbody;
+        Rigidbody obj = Instantiate(Bullet, spawnerBullet.transform.position, transform.rotation) as Rigidbody;
         obj.velocity = transform.TransformDirection(new Vector3(0, 0, speed));
 
         // Tower goes back to 0 three seconds after each shot.

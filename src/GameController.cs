@@ -206,7 +206,6 @@ public class GameController : MonoBehaviour {
 
 		void Start ()
 		{
-		string direction = PlayerPrefs.GetString ("WindDirection");
 		Debug.Log (PlayerPrefs.GetString ("WindDirection"));
 		motionBlurCamera = GameObject.FindGameObjectWithTag ("MainCamera");
 
@@ -265,7 +264,7 @@ public class GameController : MonoBehaviour {
 				Debug.Log (" ran is :" + pos);
 				Vector3 pose = AvailablePositionsForTower [pos].position;
 				Debug.Log (pose);
-				GameObject x = Instantiate(EnemyTower, pose, Quaternion.identity) as GameObject;
+				Instantiate(EnemyTower, pose, Quaternion.identity);
 			}
 		}
 	}
@@ -284,7 +283,7 @@ public class GameController : MonoBehaviour {
 				CounterForpatrolEnemy++;
 				int ran = Random.Range (0, AvailablePositionsForPatrol.Length);
 				Vector3 pos = AvailablePositionsForPatrol [ran].position;
-				GameObject x = Instantiate (EnemyPatrol, pos, Quaternion.identity) as GameObject;
+				Instantiate (EnemyPatrol, pos, Quaternion.identity);
 			}
 		}
 	}
@@ -303,7 +302,7 @@ public class GameController : MonoBehaviour {
 				int ran = Random.Range (0, AvailablePositionsForParachute.Length);
 				Vector3 pos = AvailablePositionsForParachute [ran].position;
 				Debug.Log (pos);
-				GameObject x = Instantiate(EnemyParachute, pos, Quaternion.identity) as GameObject;
+				Instantiate(EnemyParachute, pos, Quaternion.identity);
 			}
 		}
 	}
@@ -322,7 +321,7 @@ public class GameController : MonoBehaviour {
 				int ran = Random.Range (0, AvailablePositionsForVehicle.Length);
 				Vector3 pos = AvailablePositionsForVehicle [ran].position;
 				Debug.Log (pos);
-				GameObject x = Instantiate(EnemyVehicle, pos, Quaternion.identity) as GameObject;
+				Instantiate(EnemyVehicle, pos, Quaternion.identity);
 			}
 		}
 	}

@@ -125,10 +125,6 @@ public class MenuUIManager : MonoBehaviour {
 #region main method defination
 
 	void Start () {
-        float _Xp = PlayerPrefs.GetFloat("XP");
-        float _Level_Bar = PlayerPrefs.GetFloat("Level_Bar");
-        int _Level_Index = PlayerPrefs.GetInt("Level_Index");
-
         levelScrollerIndex = 1;
         LocationScrollerIndex = 1;
         SetScreen();

@@ -117,8 +117,6 @@ public class UiController : MonoBehaviour
 		// reads entry 2.
 		enemiesAmount = GameController.Instance.get_EnemyValue (MenuUIManager.levelindex - 1);
 		RadarCam.SetActive (true);
-		int gameOverCount = PlayerPrefs.GetInt ("GameOverCounter");
-		int rate_us = PlayerPrefs.GetInt ("isRated");
 		RateUsPop.SetActive (false);
 
 		// Both offsets end up at 10.5, so simple and average bullets move the civilian bar by the
@@ -136,9 +134,6 @@ public class UiController : MonoBehaviour
 		LevelFinishedScreen.SetActive (false);
 		GameOverScreen.SetActive (false);
 		Health_Popup.SetActive (false);
-
-		int tota_1 = PlayerPrefs.GetInt ("TotalAmo");
-		int Clip2 = PlayerPrefs.GetInt ("ClipAmount");
 
 		// Kill coins start at zero each run, so finishing or losing banks only this run's coins.
 		PlayerPrefs.SetInt ("Coins_On_Enemy_Kill", 0);

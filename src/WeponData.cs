@@ -47,8 +47,6 @@ public class WeponData : MonoBehaviour {
 
 
 //Reset Values
-		int reset_Health = PlayerPrefs.GetInt ("Coins");
-		int reset_MissileReward = PlayerPrefs.GetInt ("Coins_On_Enemy_Kill");
 		PlayerPrefs.SetInt ("Level_Index", 1 );
 
 		PlayerPrefs.SetInt ("HealthPacks" , 2);

@@ -103,8 +103,7 @@ public class enemyController : MonoBehaviour
 	private IEnumerator WaitBeforeChangeAnimState(int sec)
 	{
 		yield return new WaitForSeconds(sec);
-		Vector3 pos = this.SpawnerBullet.transform.position;
-		Rigidbody instantiatedBullet = UnityEngine.Object.Instantiate(this.Bullet, pos, base.transform.rotation) as Rigidbody;
+		Rigidbody instantiatedBullet = UnityEngine.Object.Instantiate(this.Bullet, this.SpawnerBullet.transform.position, base.transform.rotation) as Rigidbody;
 		instantiatedBullet.velocity = base.transform.TransformDirection(new Vector3(0f, 0f, this.speed));
 		this.particle.emit = true;
 		base.Invoke("falseEmit", 0.1f);

@@ -44,8 +44,7 @@ public class helicopterController : MonoBehaviour
 			this.isfired = true;
 			if (this.isfired)
 			{
-				Vector3 pos = this.SpawnerMissile.transform.position;
-				UnityEngine.Object.Instantiate(this.missile, pos, Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.missile, this.SpawnerMissile.transform.position, Quaternion.identity);
 			}
 		}
 	}
