@@ -35,7 +35,7 @@ public class parashootEnemyController : MonoBehaviour
 		base.transform.position = Vector3.MoveTowards(base.transform.position, this.Target, this.speed * Time.deltaTime);
 		// isgrounded is set here and cleared in enabledComponents within the same frame. That
 		// method then disables this script, so the hand-over happens only once.
-		if (base.transform.position.y <= 52f && !this.isgrounded)
+		if (base.transform.position.y <= this.PosY && !this.isgrounded)
 		{
 			this.isgrounded = true;
 			this.pharachute.SetActive(false);
