@@ -112,25 +112,25 @@ public class XmlAds : MonoBehaviour
         foreach (XmlNode node in nodes)
         {
 
-            string Play = node.SelectSingleNode("Banner").InnerText;
-            string Pause = node.SelectSingleNode("OnPlay").InnerText;
+            string Banner = node.SelectSingleNode("Banner").InnerText;
+            string Play = node.SelectSingleNode("OnPlay").InnerText;
             string Exit = node.SelectSingleNode("OnExit").InnerText;
             string Replay = node.SelectSingleNode("Replay").InnerText;
             string Next = node.SelectSingleNode("Next").InnerText;
             string Home = node.SelectSingleNode("Home").InnerText;
-            string Menu_2 = node.SelectSingleNode("OnPause").InnerText;
+            string Pause = node.SelectSingleNode("OnPause").InnerText;
 
-            PlayerPrefs.SetString("Banner", Play);
-            PlayerPrefs.SetString("OnPlay", Pause);
+            PlayerPrefs.SetString("Banner", Banner);
+            PlayerPrefs.SetString("OnPlay", Play);
             PlayerPrefs.SetString("OnExit", Exit);
             PlayerPrefs.SetString("Replay", Replay);
             PlayerPrefs.SetString("Next", Next);
             PlayerPrefs.SetString("Home", Home);
-            PlayerPrefs.SetString("OnPause", Menu_2);
+            PlayerPrefs.SetString("OnPause", Pause);
 
 
-            Debug.Log("Banner = " + Play);
-            Debug.Log("OnPlay =" + Pause);
+            Debug.Log("Banner = " + Banner);
+            Debug.Log("OnPlay =" + Play);
             Debug.Log("OnExit =" + Exit);
             Debug.Log("Replay = " + Replay);
             Debug.Log("Next =" + Next);
@@ -179,8 +179,8 @@ public class XmlAds : MonoBehaviour
     public void OnReplay()
     {
         //Replay 
-        int.TryParse(PlayerPrefs.GetString("Replay"), out int ONPlay);
-        switch (ONPlay)
+        int.TryParse(PlayerPrefs.GetString("Replay"), out int ONReplay);
+        switch (ONReplay)
         {
             case 1:
                 break;
@@ -196,8 +196,8 @@ public class XmlAds : MonoBehaviour
     public void OnNext()
     {
         //Next 
-        int.TryParse(PlayerPrefs.GetString("Next"), out int ONPlay);
-        switch (ONPlay)
+        int.TryParse(PlayerPrefs.GetString("Next"), out int ONNext);
+        switch (ONNext)
         {
             case 1:
                 break;
@@ -213,8 +213,8 @@ public class XmlAds : MonoBehaviour
     public void OnHome()
     {
         //Home 
-        int.TryParse(PlayerPrefs.GetString("Home"), out int ONPlay);
-        switch (ONPlay)
+        int.TryParse(PlayerPrefs.GetString("Home"), out int ONHome);
+        switch (ONHome)
         {
             case 1:
                 break;
@@ -230,8 +230,8 @@ public class XmlAds : MonoBehaviour
     public void OnPause()
     {
         //Pause 
-        int.TryParse(PlayerPrefs.GetString("OnPause"), out int ONPlay);
-        switch (ONPlay)
+        int.TryParse(PlayerPrefs.GetString("OnPause"), out int ONPause);
+        switch (ONPause)
         {
             case 1:
                 break;
