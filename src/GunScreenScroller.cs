@@ -69,8 +69,8 @@ public class GunScreenScroller : MonoBehaviour {
 	public Sprite GunLocked;
 	public Sprite GunUnlocked;
 
-	private string Status = "Lock";
-	private string Status_B = "Unlock";
+	private string Lock = "Lock";
+	private string Unlock = "Unlock";
 
 	public static GunScreenScroller myInstance;
 	
@@ -136,17 +136,17 @@ public class GunScreenScroller : MonoBehaviour {
 				// Report that a direction has been chosen when the finger is lifted
 			case TouchPhase.Ended:
 				if (couldBeSwipe) {
-					float DeltaTime = Time.time - startTime;
-					float MouseDist = (new Vector3(t.position.x, 0, 0) - new Vector3(startPos.x, 0, 0)).magnitude;
+					float swipeTime = Time.time - startTime;
+					float swipeDist = (new Vector3(t.position.x, 0, 0) - new Vector3(startPos.x, 0, 0)).magnitude;
 					
-					if (DeltaTime < maxSwipeTime && MouseDist > minSwipeDist) {
-						float Mouse_x = Mathf.Sign(t.position.x - startPos.x);
+					if (swipeTime < maxSwipeTime && swipeDist > minSwipeDist) {
+						float swipeDirX = Mathf.Sign(t.position.x - startPos.x);
 						
-						if(Mouse_x>0.0f) {
+						if(swipeDirX>0.0f) {
 							lastSwipe = SwipeDirection.right;
 							Previous(); //ย้อนกลับมาหาย
 						}
-						else if(Mouse_x<0.0f) {
+						else if(swipeDirX<0.0f) {
 							lastSwipe = SwipeDirection.left;
 							Next();
 						}
@@ -161,73 +161,73 @@ public class GunScreenScroller : MonoBehaviour {
 	}
 	
 	private void CheckGunStatus() {
-		if(WeponData.Instance.Get_SniperM24_Status() == Status) {
+		if(WeponData.Instance.Get_SniperM24_Status() == Lock) {
 			Gun1Status.GetComponent<UnityEngine.UI.Image>().sprite = GunLocked;
-		}else if(WeponData.Instance.Get_SniperM24_Status() == Status_B) {
+		}else if(WeponData.Instance.Get_SniperM24_Status() == Unlock) {
 			Gun1Status.GetComponent<UnityEngine.UI.Image>().sprite = GunUnlocked;
 			Gun1Status.SetActive(false);
 			Gun1.GetComponent<UnityEngine.UI.Button>().enabled = false;
 		}
 		
-		if(WeponData.Instance.Get_Sniper_M24Semi_Status() == Status) {
+		if(WeponData.Instance.Get_Sniper_M24Semi_Status() == Lock) {
 			Gun2Status.GetComponent<UnityEngine.UI.Image>().sprite = GunLocked;
-		}else if(WeponData.Instance.Get_Sniper_M24Semi_Status() == Status_B) {
+		}else if(WeponData.Instance.Get_Sniper_M24Semi_Status() == Unlock) {
 			Gun2Status.GetComponent<UnityEngine.UI.Image>().sprite = GunUnlocked;
 			Gun2Status.SetActive(false);
 			Gun2.GetComponent<UnityEngine.UI.Button>().enabled = false;
 		}
 		
-		if(WeponData.Instance.Get_Lugar_Status() == Status) {
+		if(WeponData.Instance.Get_Lugar_Status() == Lock) {
 			Gun3Status.GetComponent<UnityEngine.UI.Image>().sprite = GunLocked;
-		}else if(WeponData.Instance.Get_Lugar_Status() == Status_B) {
+		}else if(WeponData.Instance.Get_Lugar_Status() == Unlock) {
 			Gun3Status.GetComponent<UnityEngine.UI.Image>().sprite = GunUnlocked;
 			Gun3Status.SetActive(false);
 			Gun3.GetComponent<UnityEngine.UI.Button>().enabled = false;
 		}
 		
-		if(WeponData.Instance.Get_MP44_Status() == Status) {
+		if(WeponData.Instance.Get_MP44_Status() == Lock) {
 			Gun4Status.GetComponent<UnityEngine.UI.Image>().sprite = GunLocked;
-		}else if(WeponData.Instance.Get_MP44_Status() == Status_B) {
+		}else if(WeponData.Instance.Get_MP44_Status() == Unlock) {
 			Gun4Status.GetComponent<UnityEngine.UI.Image>().sprite = GunUnlocked;
 			Gun4Status.SetActive(false);
 			Gun4.GetComponent<UnityEngine.UI.Button>().enabled = false;
 		}
 		
-		if(WeponData.Instance.Get_Bren_Status() == Status) {
+		if(WeponData.Instance.Get_Bren_Status() == Lock) {
 			Gun5Status.GetComponent<UnityEngine.UI.Image>().sprite = GunLocked;
-		}else if(WeponData.Instance.Get_Bren_Status() == Status_B) {
+		}else if(WeponData.Instance.Get_Bren_Status() == Unlock) {
 			Gun5Status.GetComponent<UnityEngine.UI.Image>().sprite = GunUnlocked;
 			Gun5Status.SetActive(false);
 			Gun5.GetComponent<UnityEngine.UI.Button>().enabled = false;
 		}
 		
-		if(WeponData.Instance.Get_PPSH_Status() == Status) {
+		if(WeponData.Instance.Get_PPSH_Status() == Lock) {
 			Gun6Status.GetComponent<UnityEngine.UI.Image>().sprite = GunLocked;
-		}else if(WeponData.Instance.Get_PPSH_Status() == Status_B) {
+		}else if(WeponData.Instance.Get_PPSH_Status() == Unlock) {
 			Gun6Status.GetComponent<UnityEngine.UI.Image>().sprite = GunUnlocked;
 			Gun6Status.SetActive(false);
 			Gun6.GetComponent<UnityEngine.UI.Button>().enabled = false;
 		}
 		
-		if(WeponData.Instance.Get_SMG_Status() == Status) {
+		if(WeponData.Instance.Get_SMG_Status() == Lock) {
 			Gun7Status.GetComponent<UnityEngine.UI.Image>().sprite = GunLocked;
-		}else if(WeponData.Instance.Get_SMG_Status() == Status_B) {
+		}else if(WeponData.Instance.Get_SMG_Status() == Unlock) {
 			Gun7Status.GetComponent<UnityEngine.UI.Image>().sprite = GunUnlocked;
 			Gun7Status.SetActive(false);
 			Gun7.GetComponent<UnityEngine.UI.Button>().enabled = false;
 		}
 		
-		if(WeponData.Instance.Get_SniperRifle_Status() == Status) {
+		if(WeponData.Instance.Get_SniperRifle_Status() == Lock) {
 			Gun8Status.GetComponent<UnityEngine.UI.Image>().sprite = GunLocked;
-		}else if(WeponData.Instance.Get_SniperRifle_Status() == Status_B) {
+		}else if(WeponData.Instance.Get_SniperRifle_Status() == Unlock) {
 			Gun8Status.GetComponent<UnityEngine.UI.Image>().sprite = GunUnlocked;
 			Gun8Status.SetActive(false);
 			Gun8.GetComponent<UnityEngine.UI.Button>().enabled = false;
 		}
 		
-		if(WeponData.Instance.Get_PenzerSchrek_Status() == Status) {
+		if(WeponData.Instance.Get_PenzerSchrek_Status() == Lock) {
 			Gun9Status.GetComponent<UnityEngine.UI.Image>().sprite = GunLocked;
-		}else if(WeponData.Instance.Get_PenzerSchrek_Status() == Status_B) {
+		}else if(WeponData.Instance.Get_PenzerSchrek_Status() == Unlock) {
 			Gun9Status.GetComponent<UnityEngine.UI.Image>().sprite = GunUnlocked;
 			Gun9Status.SetActive(false);
 			Gun9.GetComponent<UnityEngine.UI.Button>().enabled = false;
@@ -254,7 +254,7 @@ public class GunScreenScroller : MonoBehaviour {
 			Gun2.SetBool("isHidden", false);
 			Gun2.GetComponent<UnityEngine.UI.Button>().enabled = true;
 			
-			if(WeponData.Instance.Get_Sniper_M24Semi_Status() == Status) {
+			if(WeponData.Instance.Get_Sniper_M24Semi_Status() == Lock) {
 				NextButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
 				NextButton.GetComponent<UnityEngine.UI.Image>().sprite = UnActiveNext;
 			}else {
@@ -274,7 +274,7 @@ public class GunScreenScroller : MonoBehaviour {
 			Gun3.SetBool("isHidden", false);
 			Gun3.GetComponent<UnityEngine.UI.Button>().enabled = true;
 			
-			if(WeponData.Instance.Get_Lugar_Status() == Status) {
+			if(WeponData.Instance.Get_Lugar_Status() == Lock) {
 				NextButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
 				NextButton.GetComponent<UnityEngine.UI.Image>().sprite = UnActiveNext;
 			}else {
@@ -294,7 +294,7 @@ public class GunScreenScroller : MonoBehaviour {
 			Gun4.SetBool("isHidden", false);
 			Gun4.GetComponent<UnityEngine.UI.Button>().enabled = true;
 			
-			if(WeponData.Instance.Get_MP44_Status() == Status) {
+			if(WeponData.Instance.Get_MP44_Status() == Lock) {
 				NextButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
 				NextButton.GetComponent<UnityEngine.UI.Image>().sprite = UnActiveNext;
 			}else {
@@ -314,7 +314,7 @@ public class GunScreenScroller : MonoBehaviour {
 			Gun5.SetBool("isHidden", false);
 			Gun5.GetComponent<UnityEngine.UI.Button>().enabled = true;
 			
-			if(WeponData.Instance.Get_Bren_Status() == Status) {
+			if(WeponData.Instance.Get_Bren_Status() == Lock) {
 				NextButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
 				NextButton.GetComponent<UnityEngine.UI.Image>().sprite = UnActiveNext;
 			}else {
@@ -334,7 +334,7 @@ public class GunScreenScroller : MonoBehaviour {
 			Gun6.SetBool("isHidden", false);
 			Gun6.GetComponent<UnityEngine.UI.Button>().enabled = true;
 			
-			if(WeponData.Instance.Get_PPSH_Status() == Status) {
+			if(WeponData.Instance.Get_PPSH_Status() == Lock) {
 				NextButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
 				NextButton.GetComponent<UnityEngine.UI.Image>().sprite = UnActiveNext;
 			}else {
@@ -354,7 +354,7 @@ public class GunScreenScroller : MonoBehaviour {
 			Gun7.SetBool("isHidden", false);
 			Gun7.GetComponent<UnityEngine.UI.Button>().enabled = true;
 			
-			if(WeponData.Instance.Get_SMG_Status() == Status) {
+			if(WeponData.Instance.Get_SMG_Status() == Lock) {
 				NextButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
 				NextButton.GetComponent<UnityEngine.UI.Image>().sprite = UnActiveNext;
 			}else {
@@ -374,7 +374,7 @@ public class GunScreenScroller : MonoBehaviour {
 			Gun8.SetBool("isHidden", false);
 			Gun8.GetComponent<UnityEngine.UI.Button>().enabled = true;
 			
-			if(WeponData.Instance.Get_SniperRifle_Status() == Status) {
+			if(WeponData.Instance.Get_SniperRifle_Status() == Lock) {
 				NextButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
 				NextButton.GetComponent<UnityEngine.UI.Image>().sprite = UnActiveNext;
 			}else {
@@ -395,7 +395,7 @@ public class GunScreenScroller : MonoBehaviour {
 			Gun9.GetComponent<UnityEngine.UI.Button>().enabled = true;
 			
 			
-			if(WeponData.Instance.Get_PenzerSchrek_Status() == Status) {
+			if(WeponData.Instance.Get_PenzerSchrek_Status() == Lock) {
 				NextButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
 				NextButton.GetComponent<UnityEngine.UI.Image>().sprite = UnActiveNext;
 			}else {

@@ -103,10 +103,10 @@ public class HealthScreen : MonoBehaviour {
 				
 				if (couldBeSwipe)
 				{
-					float deltaTime = Time.time - startTime;
+					float swipeTime = Time.time - startTime;
 					float swipeDist = (new Vector3 (t.position.x, 0, 0) - new Vector3 (startPos.x, 0, 0)).magnitude;
 					
-					if (deltaTime < maxSwipeTime && swipeDist > minSwipeDist) {
+					if (swipeTime < maxSwipeTime && swipeDist > minSwipeDist) {
 						float normalized_x = Mathf.Sign (t.position.x - startPos.x);
 						
 						if (normalized_x > 0.0f) {

@@ -84,7 +84,7 @@ public class MenuUIManager : MonoBehaviour {
 
     bool isfrommainscreen = true;
 
-    string Status = "Unlock";
+    string Unlock = "Unlock";
 
     public GameObject Health_Amount;
     public GameObject Shield_Amount;
@@ -571,7 +571,7 @@ public class MenuUIManager : MonoBehaviour {
 		Debug.Log ("yes");
 		if(GunScreenScroller.Instance.ObjectIndex == 2){
 			if(PlayerPrefs.GetInt("Coins") >= priceforGun2){
-				WeponData.Instance.Set_Sniper_M24Semi_Status(Status);
+				WeponData.Instance.Set_Sniper_M24Semi_Status(Unlock);
 				PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins")-priceforGun2);
 				SetAnimator();		 
 				ConfirmationPopup.SetActive (false);
@@ -586,7 +586,7 @@ public class MenuUIManager : MonoBehaviour {
 		}
 		else if(GunScreenScroller.Instance.ObjectIndex == 3){
 			if(PlayerPrefs.GetInt("Coins") >= priceforGun3){
-				WeponData.Instance.Set_Lugar_Status(Status);
+				WeponData.Instance.Set_Lugar_Status(Unlock);
 				PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins")-priceforGun3);
 				SetAnimator();		 
 				ConfirmationPopup.SetActive (false);
@@ -600,7 +600,7 @@ public class MenuUIManager : MonoBehaviour {
 		}
 		else if(GunScreenScroller.Instance.ObjectIndex == 4){
 			if(PlayerPrefs.GetInt("Coins") >= priceforGun4){
-				WeponData.Instance.Set_MP44_Status(Status);
+				WeponData.Instance.Set_MP44_Status(Unlock);
 				PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins")-priceforGun4);
 				SetAnimator();		 
 				ConfirmationPopup.SetActive (false);
@@ -614,7 +614,7 @@ public class MenuUIManager : MonoBehaviour {
 		}
 		else if(GunScreenScroller.Instance.ObjectIndex == 5){
 			if(PlayerPrefs.GetInt("Coins") >= priceforGun5){
-				WeponData.Instance.Set_Bren_Status(Status);
+				WeponData.Instance.Set_Bren_Status(Unlock);
 				PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins")-priceforGun5);
 				SetAnimator();		 
 				ConfirmationPopup.SetActive (false);
@@ -628,7 +628,7 @@ public class MenuUIManager : MonoBehaviour {
 		}
 		else if(GunScreenScroller.Instance.ObjectIndex == 6){
 			if(PlayerPrefs.GetInt("Coins") >= priceforGun6){
-				WeponData.Instance.Set_PPSH_Status(Status);
+				WeponData.Instance.Set_PPSH_Status(Unlock);
 				PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins")-priceforGun6);
 				SetAnimator();		 
 				ConfirmationPopup.SetActive (false);
@@ -642,7 +642,7 @@ public class MenuUIManager : MonoBehaviour {
 		}
 		else if(GunScreenScroller.Instance.ObjectIndex == 7){
 			if(PlayerPrefs.GetInt("Coins") >= priceforGun7){
-				WeponData.Instance.Set_SMG_Status(Status);
+				WeponData.Instance.Set_SMG_Status(Unlock);
 				PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins")-priceforGun7);
 				SetAnimator();		 
 				ConfirmationPopup.SetActive (false);
@@ -656,7 +656,7 @@ public class MenuUIManager : MonoBehaviour {
 		}
 		else if(GunScreenScroller.Instance.ObjectIndex == 8){
 			if(PlayerPrefs.GetInt("Coins") >= priceforGun8){
-				WeponData.Instance.Set_Sniper_Rifle_Status(Status);
+				WeponData.Instance.Set_Sniper_Rifle_Status(Unlock);
 				PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins")-priceforGun8);
 				SetAnimator();		 
 				ConfirmationPopup.SetActive (false);
@@ -670,7 +670,7 @@ public class MenuUIManager : MonoBehaviour {
 		}
 		else if(GunScreenScroller.Instance.ObjectIndex == 9){
 			if(PlayerPrefs.GetInt("Coins") >= priceforGun9){
-				WeponData.Instance.Set_PenzerSchrek_Status(Status);
+				WeponData.Instance.Set_PenzerSchrek_Status(Unlock);
 				PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins")-priceforGun9);
 				SetAnimator();		 
 				ConfirmationPopup.SetActive (false);
