@@ -58,9 +58,9 @@ public class Radar : MonoBehaviour
 		float deltaX = centerPos.z - objectPos.z;
 		// The bearing comes from the x/z deltas, shifted by 270 degrees and the player's yaw, so
 		// the map turns with the player.
-		float angleInDeget = (Mathf.Atan2(deltaY, deltaX)*180 / Mathf.PI) - 270  - centerObject.eulerAngles.y;
-		float newX =1 * distanceToObject * Mathf.Cos(angleInDeget * Mathf.PI / 180);
-		float newY = distanceToObject * Mathf.Sin(angleInDeget * Mathf.PI / 180);
+		float angleInDegrees = (Mathf.Atan2(deltaY, deltaX)*180 / Mathf.PI) - 270  - centerObject.eulerAngles.y;
+		float newX =1 * distanceToObject * Mathf.Cos(angleInDegrees * Mathf.PI / 180);
+		float newY = distanceToObject * Mathf.Sin(angleInDegrees * Mathf.PI / 180);
 		newX *= mapScale;
 		newY *= mapScale;
 		// Blips past maxDist are skipped. At the 200 limit with scale 0.3, a blip lands 60 pixels

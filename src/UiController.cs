@@ -486,13 +486,13 @@ public class UiController : MonoBehaviour
 	/// </summary>
 	void updateAmoValue ()
 	{
-		int clip = PlayerPrefs.GetInt ("TotalAmo");
-		if (clip > 0)
+		int reserve = PlayerPrefs.GetInt ("TotalAmo");
+		if (reserve > 0)
 		{
 			if (PlayerPrefs.GetInt ("ClipAmount") == 0)
 
 			{
-				int refill = Mathf.Min (cliplimit, clip);
+				int refill = Mathf.Min (cliplimit, reserve);
 				PlayerPrefs.SetInt ("ClipAmount", refill);
 				PlayerPrefs.SetInt ("TotalAmo", PlayerPrefs.GetInt ("TotalAmo") - refill);
 			}
